@@ -5,6 +5,7 @@ using System.Collections;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -12,12 +13,15 @@ public static class Program
 {
 	const float FrameTime = 1f / 60f;
 	static readonly string[] commands = { "wait", "tap", "click", "touch", "show" };
+	// the program plays in real time; the tests run frames as fast as they can
+	static bool realTime;
 
 	/// <summary>
 	/// Commands come from the arguments, else one a line from standard input.
 	/// </summary>
 	public static void Main (string[] args)
 	{
+		realTime = true;
 		Load ();
 		if (args.Length > 0) {
 			Run (args);
@@ -45,6 +49,9 @@ public static class Program
 			case "wait":
 				for (int frames = (int)Math.Round (float.Parse (words[++i], CultureInfo.InvariantCulture) * 60); frames > 0; frames--) {
 					Engine.Frame (FrameTime);
+					if (realTime) {
+						Thread.Sleep (TimeSpan.FromSeconds (FrameTime));
+					}
 				}
 				break;
 			case "tap":
