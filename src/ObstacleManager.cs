@@ -47,9 +47,9 @@ public class ObstacleManager : MonoBehaviour {
 		}
 	}
 
-	public void ReCycleObstacle (GameObject obstacle, float delay)
+	public void ReCycleObstacle (GameObject placed, float delay)
 	{
-		StartCoroutine (ReCycleAfter (obstacle, delay));
+		StartCoroutine (ReCycleAfter (placed, delay));
 	}
 
 	/// <summary>
@@ -61,13 +61,13 @@ public class ObstacleManager : MonoBehaviour {
 		pipeCounter = 0;
 	}
 
-	IEnumerator ReCycleAfter (GameObject obstacle, float delay)
+	IEnumerator ReCycleAfter (GameObject placed, float delay)
 	{
 		// With no delay the obstacle goes back to the pool at once.
 		if (delay > 0) {
 			yield return new WaitForSeconds (delay);
 		}
-		PoolManager.GetPoolManagerInstance.ReCycleGameObject (obstacle);
+		PoolManager.GetPoolManagerInstance.ReCycleGameObject (placed);
 	}
 
 	#region Getter&Setter
