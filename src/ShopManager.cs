@@ -23,7 +23,7 @@ public class ShopManager : MonoBehaviour {
 		AudioManager.GetAudioManagerInstance.OnButtonClickSound ();
 		// Too few coins opens the in-app purchase panel instead of charging.
 		if (ScoreManager.GetScoreManagerInstance.TotalCoin >= laserPrice) {
-			ScoreManager.GetScoreManagerInstance.TotalCoin -= laserPrice;
+			ScoreManager.GetScoreManagerInstance.IncrementCoin ("Coins", -laserPrice);
 			Lasers++;
 			UiManager.GetUiManagerInstance.SetCoinAtShopAndIapPanel (ScoreManager.GetScoreManagerInstance.TotalCoin);
 		} else {

@@ -138,6 +138,9 @@ public class UiManager : MonoBehaviour {
 
 		set{
 			shopPanel.SetActive (value);
+			if (value) {
+				SetCoinAtShopAndIapPanel (ScoreManager.GetScoreManagerInstance.TotalCoin);
+			}
 		}
 	}
 

@@ -52,11 +52,13 @@ public class PanelTests : GameTest
 	public void TheShopSellsLasersForCoinsAndGivesInputBackOnClose ()
 	{
 		StartRound ();
-		Do ("click", "ScoreManager.TotalCoin", "150", "click", "GamePlayUIManager.OnLaserPowerButtonClick", "click", "AlertPanelManager.OnOkButtonClick",
-			"click", "ShopManager.OnBuyLaserButtonClick");
+		Do ("click", "ScoreManager.TotalCoin", "150", "click", "GamePlayUIManager.OnLaserPowerButtonClick", "click", "AlertPanelManager.OnOkButtonClick");
+		Assert.Equal ("Coins : 150", Label ("shopCoinText"));
+		Do ("click", "ShopManager.OnBuyLaserButtonClick");
 		Assert.Equal (50, ScoreManager.GetScoreManagerInstance.TotalCoin);
 		Assert.Equal (1, ShopManager.GetShopManagerInstance.Lasers);
 		Assert.Equal ("Coins : 50", Label ("shopCoinText"));
+		Assert.Equal ("50", Label ("coinText"));
 		Do ("click", "ShopManager.OnBuyLaserButtonClick");
 		Assert.Equal (1, ShopManager.GetShopManagerInstance.Lasers);
 		Assert.True (Shown ("InAppPurchasePanel"));
