@@ -160,8 +160,10 @@ public class BirdScript : MonoBehaviour {
 
 	public void StopBird()
 	{
-		// A kinematic body ignores gravity, so the bird hangs in place until StartBird.
+		// A kinematic body ignores gravity but keeps its velocity, so with the velocity cleared the
+		// bird hangs in place until StartBird.
 		rigid.isKinematic = true;
+		rigid.velocity = Vector2.zero;
 		isRunBird = false;
 		ScoreManager.GetScoreManagerInstance.IsIncrementScore = false;
 	}

@@ -82,6 +82,9 @@ public class RoundTests : GameTest
 		Assert.False (Shown ("SaveMePanel"));
 		Assert.True (Bird.isKinematic);
 		Assert.Equal ("High Score : 1", Label ("highScore"));
+		Vector3 stopped = BirdScript.GetBirdMangerInstance.GetBirdPosition;
+		Do ("wait", "1");
+		Assert.Equal (stopped, BirdScript.GetBirdMangerInstance.GetBirdPosition);
 	}
 
 	[Fact]

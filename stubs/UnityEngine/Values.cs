@@ -19,6 +19,12 @@ namespace UnityEngine
 			}
 		}
 
+		public static Vector2 zero {
+			get {
+				return new Vector2 (0f, 0f);
+			}
+		}
+
 		public static Vector2 operator + (Vector2 a, Vector2 b)
 		{
 			return new Vector2 (a.x + b.x, a.y + b.y);
