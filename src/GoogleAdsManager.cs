@@ -251,6 +251,7 @@ public class GoogleAdsManager : MonoBehaviour {
 
 	public void HandleInterstitialClosed(object sender, EventArgs args)
 	{
+		interstitial.Destroy ();
 		RequestInterstitial ();
 	}
 

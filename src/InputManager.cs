@@ -71,12 +71,14 @@ public class InputManager : MonoBehaviour {
 
 		set{
 
-			// Enabling waits 0.3 s before accepting taps, while disabling takes effect at once.
+			// Enabling waits 0.3 s before accepting taps, while disabling takes effect at once and
+			// cancels a pending enable.
 			if (value) {
 
 				StartCoroutine (GetInputAfterSomeTime (.3f));
 
 			} else {
+				StopAllCoroutines ();
 				isGetInput = false;
 			}
 

@@ -67,8 +67,12 @@ public class LoadMoreApps : MonoBehaviour
     {
         WWW webclient = new WWW(url);
         yield return webclient;
-        // Runs once the download finishes; until then, both lists stay empty.
-        ExtrackToJSON(webclient.text);
+        // Runs once the download finishes; until then, and after a failed download, both lists
+        // stay empty.
+        if (string.IsNullOrEmpty(webclient.error))
+        {
+            ExtrackToJSON(webclient.text);
+        }
 
 
     }

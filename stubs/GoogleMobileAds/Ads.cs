@@ -34,7 +34,7 @@ namespace GoogleMobileAds.Api
 	}
 
 	/// <summary>
-	/// What banners and interstitials share: their events and their loading.
+	/// What banners and interstitials share: their events, their loading and their release.
 	/// </summary>
 	public abstract class Ad
 	{
@@ -46,6 +46,11 @@ namespace GoogleMobileAds.Api
 		{
 			loaded = true;
 			AdLoaded?.Invoke (this, EventArgs.Empty);
+		}
+
+		public void Destroy ()
+		{
+			loaded = false;
 		}
 
 		protected void OpenAndClose ()
@@ -77,11 +82,6 @@ namespace GoogleMobileAds.Api
 			if (loaded) {
 				Debug.Log ("Banner ad hidden");
 			}
-		}
-
-		public void Destroy ()
-		{
-			loaded = false;
 		}
 	}
 

@@ -87,6 +87,11 @@ namespace UnityEngine
 			Engine.Resume (this, running);
 		}
 
+		public void StopAllCoroutines ()
+		{
+			routines.Clear ();
+		}
+
 		public static void print (object message)
 		{
 			Debug.Log (message);

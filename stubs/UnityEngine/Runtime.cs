@@ -230,6 +230,15 @@ namespace UnityEngine
 		}
 
 		/// <summary>
+		/// Why the request failed, null when it did not.
+		/// </summary>
+		public string error {
+			get {
+				return download.IsFaulted ? download.Exception.GetBaseException ().Message : null;
+			}
+		}
+
+		/// <summary>
 		/// The body, empty when the request failed.
 		/// </summary>
 		public string text {
