@@ -230,11 +230,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Why the request failed, null when it did not.
+		/// Why the request failed, null when it did not: HttpClient ends a timed-out request as cancelled.
 		/// </summary>
 		public string error {
 			get {
-				return download.IsFaulted ? download.Exception.GetBaseException ().Message : null;
+				if (download.IsFaulted) {
+					return download.Exception.GetBaseException ().Message;
+				}
+				return download.IsCanceled ? "The request timed out" : null;
 			}
 		}
 
